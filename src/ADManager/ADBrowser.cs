@@ -199,6 +199,7 @@ namespace ADManager
                 userNode.SelectedImageIndex = 1;
 
                 ouPath = dirEntry.Path;
+                ouPath = ouPath.Substring(ouPath.LastIndexOf('/') + 1);
 
                 if (!string.IsNullOrEmpty(ouPath))
                 {
@@ -216,7 +217,7 @@ namespace ADManager
 
                         if (ouPath.Contains("OU="))
                         {
-                            while (ouPath.Contains("CN="))
+                            while (ouPath.ToUpper().Contains("CN="))
                             {
                                 ouPath = ouPath.Substring(ouPath.IndexOf("OU="));
                             }

@@ -52,8 +52,13 @@ namespace ADManager
             {
                 ADBrowser objADBrowser = new ADBrowser(this);
                 objADBrowser.Dock = DockStyle.Fill;
+                // Mono raises Load while it creates the handle of a visible control, before Invoke knows its thread:
+                // the handle is made hidden, so that the threads that Load starts reach this thread
+                objADBrowser.Visible = false;
+                IntPtr objHandle = objADBrowser.Handle;
                 pnlBody.Controls.Clear();
                 pnlBody.Controls.Add(objADBrowser);
+                objADBrowser.Visible = true;
             }
             catch (Exception ex)
             {
