@@ -5,6 +5,8 @@
 #   ad-ldap.sh stop    stop the slapd that start began (by its pid)
 # Its files live in $AD_LDAP_RUN (default /tmp/prinovex-ad-ldap).
 set -eu
+# the hosts mapping of the program is not for slapd: it would listen twice on 127.0.0.1
+unset LD_PRELOAD NSS_WRAPPER_HOSTS
 here=$(cd "$(dirname "$0")" && pwd)
 run=${AD_LDAP_RUN:-/tmp/prinovex-ad-ldap}
 
