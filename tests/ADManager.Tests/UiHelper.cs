@@ -72,7 +72,12 @@ namespace ADManager.Tests
                 if (box != null)
                 {
                     string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-                    box.Invoke(new MethodInvoker(() => box.DialogResult = DialogResult.OK));
+                    // until its modal loop has taken the answer
+                    while (OpenForms().Contains(box))
+                    {
+                        box.Invoke(new MethodInvoker(() => box.DialogResult = DialogResult.OK));
+                        Thread.Sleep(200);
+                    }
                     return text;
                 }
                 Thread.Sleep(100);

@@ -293,10 +293,10 @@ namespace ADManager
             try
             {
                 int i = 1;
-                string HTMLCSVPath = p_destFolderPath + @"\HTMLCSV.csv";
+                string HTMLCSVPath = Path.Combine(p_destFolderPath, "HTMLCSV.csv");
                 while (File.Exists(HTMLCSVPath))
                 {
-                    HTMLCSVPath = p_destFolderPath + @"\HTMLCSV_" + (i++) + ".csv";
+                    HTMLCSVPath = Path.Combine(p_destFolderPath, "HTMLCSV_" + (i++) + ".csv");
                 }
 
 
@@ -355,10 +355,10 @@ namespace ADManager
             try
             {
                 int i = 1;
-                string RawCSVPath = p_destFolderPath + @"\RawCSV.csv";
+                string RawCSVPath = Path.Combine(p_destFolderPath, "RawCSV.csv");
                 while (File.Exists(RawCSVPath))
                 {
-                    RawCSVPath = p_destFolderPath + @"\RawCSV_" + (i++) + ".csv";
+                    RawCSVPath = Path.Combine(p_destFolderPath, "RawCSV_" + (i++) + ".csv");
                 }
 
 
