@@ -22,21 +22,6 @@ namespace ADManager.Tests
             return paths.OrderBy(p => p).ToArray();
         }
 
-        private static BrowseAD showBrowser(out Form p_form)
-        {
-            Form form = null;
-            BrowseAD browser = UiHelper.Run(() =>
-            {
-                form = new Form { Width = 800, Height = 500 };
-                BrowseAD b = new BrowseAD { Dock = DockStyle.Fill };
-                form.Controls.Add(b);
-                form.Show();
-                return b;
-            });
-            p_form = form;
-            return browser;
-        }
-
         [Fact]
         public void Reader_ReadsTheDomainNameEveryUserAndEveryOU()
         {
@@ -86,8 +71,8 @@ namespace ADManager.Tests
         [Fact]
         public void Init_BuildsTheTreeWithEachUserUnderItsOU()
         {
-            Form form;
-            BrowseAD browser = showBrowser(out form);
+            BrowseAD browser = UiHelper.Run(() => new BrowseAD());
+            Form form = UiHelper.Show(browser);
             try
             {
                 Assert.Equal(new[]
@@ -106,8 +91,8 @@ namespace ADManager.Tests
         [Fact]
         public void SelectingAUser_ListsItsAttributesAndAFolderAnEmptyList()
         {
-            Form form;
-            BrowseAD browser = showBrowser(out form);
+            BrowseAD browser = UiHelper.Run(() => new BrowseAD());
+            Form form = UiHelper.Show(browser);
             Func<ListView> attributes = () => ((UserHTMLFormControl)browser.Controls.Find("pnlProperties", true)[0].Controls[0]).listView_Attributes;
             try
             {

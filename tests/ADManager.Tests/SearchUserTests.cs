@@ -31,26 +31,11 @@ namespace ADManager.Tests
                 .Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Take(4).Select(c => c.Value))).OrderBy(r => r).ToArray());
         }
 
-        private static SearchUser showSearch(out Form p_form)
-        {
-            Form form = null;
-            SearchUser searchUser = UiHelper.Run(() =>
-            {
-                form = new Form { Width = 900, Height = 600 };
-                SearchUser s = new SearchUser();
-                form.Controls.Add(s);
-                form.Show();
-                return s;
-            });
-            p_form = form;
-            return searchUser;
-        }
-
         [Fact]
         public void Search_ListsTheMatchingUsersAndEnablesExport()
         {
-            Form form;
-            SearchUser searchUser = showSearch(out form);
+            SearchUser searchUser = UiHelper.Run(() => new SearchUser());
+            Form form = UiHelper.Show(searchUser);
             try
             {
                 search(searchUser, "ann");
@@ -76,8 +61,8 @@ namespace ADManager.Tests
         [Fact]
         public void Search_AlertsOnEmptyTextAndOnNoMatch()
         {
-            Form form;
-            SearchUser searchUser = showSearch(out form);
+            SearchUser searchUser = UiHelper.Run(() => new SearchUser());
+            Form form = UiHelper.Show(searchUser);
             try
             {
                 search(searchUser, "");
@@ -161,8 +146,8 @@ namespace ADManager.Tests
         [Fact]
         public void ExportCSV_WritesBothFilesIntoTheFolderThenNumberedOnes()
         {
-            Form form;
-            SearchUser searchUser = showSearch(out form);
+            SearchUser searchUser = UiHelper.Run(() => new SearchUser());
+            Form form = UiHelper.Show(searchUser);
             string folder = Path.Combine(Path.GetTempPath(), "adbrowser-export-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             Action export = () =>

@@ -41,6 +41,19 @@ namespace ADManager.Tests
             Run<object>(() => { p_action(); return null; });
         }
 
+        /// <summary>Shows p_control docked in a form of its own on the UI thread; the form is returned.</summary>
+        public static Form Show(Control p_control)
+        {
+            return Run(() =>
+            {
+                Form form = new Form { Width = 900, Height = 600 };
+                p_control.Dock = DockStyle.Fill;
+                form.Controls.Add(p_control);
+                form.Show();
+                return form;
+            });
+        }
+
         /// <summary>Waits until p_condition holds on the UI thread; false after p_seconds.</summary>
         public static bool WaitUntil(Func<bool> p_condition, int p_seconds = 30)
         {
