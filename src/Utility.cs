@@ -17,7 +17,11 @@ namespace PrinoVex.Migration.ADBrowser
             {
                 if (dirEntry != null && !String.IsNullOrEmpty(propertyName) && dirEntry.Properties[propertyName].Value != null && !string.IsNullOrEmpty(dirEntry.Properties[propertyName].Value.ToString()))
                 {
-                    if (dirEntry.Properties[propertyName].Value.GetType().IsArray)
+                    if (dirEntry.Properties[propertyName].Value is byte[])
+                    {
+                        return BitConverter.ToString((byte[])dirEntry.Properties[propertyName].Value);
+                    }
+                    else if (dirEntry.Properties[propertyName].Value.GetType().IsArray)
                     {
                         return getSemicolonSeparatedStringFromObjArray((object[])dirEntry.Properties[propertyName].Value);
                     }

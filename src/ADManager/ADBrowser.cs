@@ -112,7 +112,7 @@ namespace ADManager
                             if (m_ExchServerNameHashTable != null)
                             {
                                 isUserMailbox = true;
-                                if (m_ExchServerNameHashTable.ContainsKey(mExchHomeSvrName))
+                                if (!m_ExchServerNameHashTable.ContainsKey(mExchHomeSvrName))
                                 {
                                     m_ExchServerNameHashTable.Add(mExchHomeSvrName, mExchHomeSvrName);
                                 }
@@ -282,17 +282,32 @@ namespace ADManager
             {
                 TreeNode newNode = null;
                 TreeNode parentNode = null;
+                DirectoryEntry parentEntry = null;
 
                 newNode = new TreeNode();
                 newNode.ImageIndex = 0;
                 newNode.SelectedImageIndex = 0;
                 newNode.Text = dirEntry.Name.Replace("OU=", "");
 
-                if (dirEntry.Parent != null && !string.IsNullOrEmpty(dirEntry.Parent.Name))
+                parentEntry = dirEntry.Parent;
+
+                if (parentEntry != null && !string.IsNullOrEmpty(parentEntry.Name))
                 {
-                    if (!dirEntry.Parent.Name.ToUpper().Contains("DC="))
+                    if (!parentEntry.Name.ToUpper().Contains("DC="))
                     {
-                        parentNode = getParentNode(dirEntry.Parent.Name.Replace("OU=", ""), m_DomainNode);
+                        // the parent OU is found by its whole path, as OUs of the same name may stand under other parents
+                        string[] ouArray = parentEntry.Path.Substring(parentEntry.Path.LastIndexOf('/') + 1).Split(new char[] { ',' });
+                        string parentPath = m_DomainNode.Text;
+
+                        for (int i = ouArray.Length - 1; i >= 0; i--)
+                        {
+                            if (ouArray[i].ToUpper().StartsWith("OU="))
+                            {
+                                parentPath = parentPath + "\\" + ouArray[i].Substring(ouArray[i].IndexOf('=') + 1);
+                            }
+                        }
+
+                        parentNode = GetNodeFromPath(m_DomainNode, parentPath.ToUpper());
                     }
 
                     if (parentNode != null)
@@ -425,6 +440,10 @@ namespace ADManager
                 UserHTMLFormControl mUserFormControl = new UserHTMLFormControl(dirEntry);
                 mUserFormControl.Dock = DockStyle.Fill;
 
+                foreach (Control objOldControl in new ArrayList(pnlProperties.Controls))
+                {
+                    objOldControl.Dispose();
+                }
                 pnlProperties.Controls.Clear();
                 pnlProperties.Controls.Add(mUserFormControl);
                 mUserFormControl.startLoad(dirEntry);

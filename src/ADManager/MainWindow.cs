@@ -32,6 +32,10 @@ namespace ADManager
         {
             try
             {
+                foreach (Control objOldControl in new System.Collections.ArrayList(pnlBody.Controls))
+                {
+                    objOldControl.Dispose();
+                }
                 pnlBody.Controls.Clear();
                 pnlBody.Controls.Add(lblHome);
                 toolStripButton_Home.Enabled = false;

@@ -38,7 +38,7 @@ namespace ADManager.Tests
 
             Assert.Null(error);
             Assert.Equal(new[] { "asmith", "bjones", "dhanna", "estone", "jbrown" }, users.OrderBy(u => u));
-            Assert.Equal(2, ous);
+            Assert.Equal(5, ous);
         }
 
         [Fact]
@@ -78,7 +78,9 @@ namespace ADManager.Tests
                 Assert.Equal(new[]
                 {
                     @"EXAMPLE.COM", @"EXAMPLE.COM\Sales", @"EXAMPLE.COM\Sales\ASMITH", @"EXAMPLE.COM\Sales\East",
-                    @"EXAMPLE.COM\Sales\East\ESTONE", @"EXAMPLE.COM\Sales\East\JBROWN", @"EXAMPLE.COM\Users",
+                    @"EXAMPLE.COM\Sales\East\ESTONE", @"EXAMPLE.COM\Sales\East\JBROWN",
+                    // an OU under the second OU named East
+                    @"EXAMPLE.COM\Support", @"EXAMPLE.COM\Support\East", @"EXAMPLE.COM\Support\East\Lab", @"EXAMPLE.COM\Users",
                     @"EXAMPLE.COM\Users\BJONES", @"EXAMPLE.COM\Users\DHANNA"
                 }, UiHelper.Run(() => treePaths(browser.treeView_AD.Nodes)));
             }

@@ -150,11 +150,11 @@ namespace ADManager.Tests
             Form form = UiHelper.Show(searchUser);
             string folder = Path.Combine(Path.GetTempPath(), "adbrowser-export-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            Action export = () =>
+            Action<string, string> export = (p_folder, p_alert) =>
             {
-                Thread thread = new Thread(() => typeof(SearchUser).GetMethod("exportCSV", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(searchUser, new object[] { folder }));
+                Thread thread = new Thread(() => typeof(SearchUser).GetMethod("exportCSV", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(searchUser, new object[] { p_folder }));
                 thread.Start();
-                Assert.Equal("CSV saved successfully.", UiHelper.CloseAlert());
+                Assert.Equal(p_alert, UiHelper.CloseAlert());
                 Assert.True(thread.Join(20000));
             };
             try
@@ -162,8 +162,10 @@ namespace ADManager.Tests
                 search(searchUser, "ann");
                 Assert.True(UiHelper.WaitUntil(() => find<Button>(searchUser, "btnExportCSV").Enabled));
 
-                export();
-                export();
+                export(folder, "CSV saved successfully.");
+                export(folder, "CSV saved successfully.");
+                // a folder that can't be written to, here one removed after it was chosen
+                export(Path.Combine(folder, "removed"), "Unable to save CSV.");
 
                 Assert.Equal(new[] { "HTMLCSV.csv", "HTMLCSV_1.csv", "RawCSV.csv", "RawCSV_1.csv" },
                     Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f, StringComparer.Ordinal));

@@ -213,6 +213,10 @@ namespace ADManager
         {
             try
             {
+                foreach (Control objOldControl in new System.Collections.ArrayList(tabPage_Search.Controls))
+                {
+                    objOldControl.Dispose();
+                }
                 tabPage_Search.Controls.Clear();
                 objSearchUser = new SearchUser();
                 objSearchUser.ShowSelectedUserDescription += new SearchUser.SelectedUserDescription(objSearchUser_ShowSelectedUserDescription);
@@ -236,12 +240,22 @@ namespace ADManager
         {
             try
             {
+                ObjectHolder.obj_isCopyDone = false;
                 Thread objProcessThread = new Thread(showProcess);
                 objProcessThread.Start();
                 objADBrowser = null;
+                foreach (Control objOldControl in new System.Collections.ArrayList(tabPage_View.Controls))
+                {
+                    objOldControl.Dispose();
+                }
                 tabPage_View.Controls.Clear();
                 Thread objViewThread = new Thread(LoadViewMode);
                 objViewThread.Start();
+                foreach (Control objOldControl in new System.Collections.ArrayList(tabPage_Search.Controls))
+                {
+                    objOldControl.Dispose();
+                }
+                tabPage_Search.Controls.Clear();
                 objSearchUser =new SearchUser();
                 objSearchUser.ShowSelectedUserDescription += new SearchUser.SelectedUserDescription(objSearchUser_ShowSelectedUserDescription);
                 if (tabControl_Mode.SelectedTab.Text.ToUpper() == "VIEW")
@@ -265,7 +279,6 @@ namespace ADManager
         {
             try
             {
-                ObjectHolder.obj_isCopyDone = false;
                 Processing objProcess = new Processing();
                 objProcess.ShowDialog();
             }

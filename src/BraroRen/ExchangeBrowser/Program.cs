@@ -51,6 +51,7 @@ namespace ADManager
 
                 splash = new Splash();
                 splash.Show();
+                Application.DoEvents();
 
                 System.Threading.Thread.Sleep(Convert.ToInt32(ConfigurationManager.AppSettings.GetValues("SplashTime")[0].ToString()));
 

@@ -276,6 +276,7 @@ namespace ADManager
             catch (Exception ex)
             {
                 m_objLogFile.LogError(CLASS_NAME, "exportCSV", ex);
+                PrinoVex.Gadgets.Util.ShowAlert(MessageClass.CompanyName, MessageClass.AppTitle, "Unable to save CSV.", PrinoVex.Gadgets.Choice.OK, PrinoVex.Gadgets.IconType.ERROR);
             }
         }
 
@@ -337,6 +338,7 @@ namespace ADManager
             catch (Exception ex)
             {
                 m_objLogFile.LogError(CLASS_NAME, "createHTMLCSV", ex);
+                throw;
             }
         }
 
@@ -409,6 +411,7 @@ namespace ADManager
             catch (Exception ex)
             {
                 m_objLogFile.LogError(CLASS_NAME, "createRAWCSV", ex);
+                throw;
             }
         }
 

@@ -113,6 +113,17 @@ namespace PrinoVex.Migration.ADReader
                     UnableToConnectEvent(ex);
                 }
             }
+            finally
+            {
+                if (directoryEntry != null)
+                {
+                    directoryEntry.Dispose();
+                }
+                if (rootDirEntry != null)
+                {
+                    rootDirEntry.Dispose();
+                }
+            }
         }
 
         /// <summary>
@@ -152,6 +163,13 @@ namespace PrinoVex.Migration.ADReader
                 if (UnableToConnectEvent != null)
                 {
                     UnableToConnectEvent(ex);
+                }
+            }
+            finally
+            {
+                if (directoryEntry != null)
+                {
+                    directoryEntry.Dispose();
                 }
             }
 
@@ -288,6 +306,25 @@ namespace PrinoVex.Migration.ADReader
                 if (UnableToConnectEvent != null)
                 {
                     UnableToConnectEvent(ex);
+                }
+            }
+            finally
+            {
+                if (searchResultCol != null)
+                {
+                    searchResultCol.Dispose();
+                }
+                if (directorySearch != null)
+                {
+                    directorySearch.Dispose();
+                }
+                if (directoryEntry != null)
+                {
+                    directoryEntry.Dispose();
+                }
+                if (rootDirEntry != null)
+                {
+                    rootDirEntry.Dispose();
                 }
             }
         }
