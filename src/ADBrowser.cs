@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using QUARENOR.Migration.Sharepoint;
 using System.DirectoryServices;
 using System.Threading;
-using System.Runtime.CompilerServices;
 using PrinoVex.Migration.ADBrowser;
 
 namespace ADManager
@@ -36,7 +35,6 @@ namespace ADManager
         /// Constructor for AD Browser
         /// </summary>
         /// <param name="objMainWindow">Main Window Object</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ADBrowser(MainWindow objMainWindow)
         {
 			g_objMainWindow = objMainWindow;
@@ -48,7 +46,6 @@ namespace ADManager
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void tabControl_Mode_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
@@ -78,7 +75,6 @@ namespace ADManager
         /// <summary>
         /// LoadSearchMode On Selection
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void LoadSearchMode()
         {
             try
@@ -101,7 +97,6 @@ namespace ADManager
         /// <summary>
         /// Method To Load ViewMode
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadViewMode()
         {
             try
@@ -126,7 +121,6 @@ namespace ADManager
         /// </summary>
         /// <param name="objUserControl">User Control Object</param>
         /// <param name="TabMode">Tab Mode</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddControlToTabPage(UserControl objUserControl,string TabMode)
         {
             try
@@ -156,7 +150,6 @@ namespace ADManager
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ADManager_Load(object sender, EventArgs e)
         {
             try
@@ -182,7 +175,6 @@ namespace ADManager
         /// Method To Show Selected User Description
         /// </summary>
         /// <param name="SelectedUserDirEntry"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void objSearchUser_ShowSelectedUserDescription(DirectoryEntry SelectedUserDirEntry)
         {
             try
@@ -208,7 +200,6 @@ namespace ADManager
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnClearSearch_Click(object sender, EventArgs e)
         {
             try
@@ -235,7 +226,6 @@ namespace ADManager
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnRefresh_Click(object sender, EventArgs e)
         {
             try
@@ -274,7 +264,6 @@ namespace ADManager
         /// <summary>
         /// Method To Show Process
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void showProcess()
         {
             try
@@ -292,7 +281,6 @@ namespace ADManager
         /// Clean up any resources being used.
         /// </summary>
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -302,7 +290,6 @@ namespace ADManager
             base.Dispose(disposing);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             this.tableLayout_Main = new TableLayoutPanel();

@@ -5,12 +5,10 @@ namespace PrinoVex.Migration.ADBrowser
 {
     using log4net;
     using System.Reflection;
-    using System.Runtime.CompilerServices;
     class Utility
     {
         static ILog m_logFile = LogManager.GetLogger("Form1 class");
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal string getAttributeValue(DirectoryEntry dirEntry, string propertyName)
         {
             try
@@ -44,7 +42,6 @@ namespace PrinoVex.Migration.ADBrowser
             return string.Empty;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string getDateFromComObject(object p_comObject)
         {
             try
@@ -73,7 +70,6 @@ namespace PrinoVex.Migration.ADBrowser
             return null;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private string getSemicolonSeparatedStringFromObjArray(object[] p_property)
         {
             string tempVal = null; try
