@@ -150,7 +150,7 @@ namespace ADManager
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void ADManager_Load(object sender, EventArgs e)
+        private void ADBrowser_Load(object sender, EventArgs e)
         {
             try
             {
@@ -167,7 +167,7 @@ namespace ADManager
             }
             catch (Exception ex)
             {
-                m_objLogFile.LogError(CLASS_NAME, "ADManager_Load", ex);
+                m_objLogFile.LogError(CLASS_NAME, "ADBrowser_Load", ex);
             }
         }
 
@@ -446,7 +446,7 @@ namespace ADManager
             this.Controls.Add(this.tableLayout_Main);
             this.Name = "ADBrowser";
             this.Size = new Size(804, 476);
-            this.Load += new EventHandler(this.ADManager_Load);
+            this.Load += new EventHandler(this.ADBrowser_Load);
             this.tableLayout_Main.ResumeLayout(false);
             this.pnlFooter.ResumeLayout(false);
             this.pnlHeader.ResumeLayout(false);

@@ -45,7 +45,7 @@ namespace ADManager
             InitializeComponent();
         }
 
-        private void ADBrowser_Load(object sender, EventArgs e)
+        private void BrowseAD_Load(object sender, EventArgs e)
         {
             init();
         }
@@ -545,7 +545,7 @@ namespace ADManager
             Controls.Add(tableLayout_Body);
             Name = CLASS_NAME;
             Size = new Size(647, 393);
-            Load += new EventHandler(ADBrowser_Load);
+            Load += new EventHandler(BrowseAD_Load);
             tableLayout_Body.ResumeLayout(false);
             pnlTreeView.ResumeLayout(false);
             ResumeLayout(false);
