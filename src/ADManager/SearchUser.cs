@@ -97,14 +97,14 @@ namespace ADManager
         {
             ADReaderEngine objadreader = null;
             string strSearchQuery = null;
-            double sqlSearchNum = 0;
+            double searchNumber = 0;
             try
             {
                 if (!string.IsNullOrEmpty(txtBoxSearchUser.Text))
                 {
                     this.Invoke(new ChangeCursorAndClearGrid(changeCursor), new object[] { true });
 
-                    if (!(txtBoxSearchUser.Text.ToUpper().Contains("*")) && !double.TryParse(txtBoxSearchUser.Text, out sqlSearchNum))
+                    if (!(txtBoxSearchUser.Text.ToUpper().Contains("*")) && !double.TryParse(txtBoxSearchUser.Text, out searchNumber))
                         strSearchQuery = "*" + escapeLdapFilterValue(txtBoxSearchUser.Text) + "*";
                     else
                         strSearchQuery = escapeLdapFilterValue(txtBoxSearchUser.Text);

@@ -248,8 +248,8 @@ namespace PrinoVex.Migration.ADReader
         /// <summary>
         /// Method to search user by query from AD.
         /// </summary>
-        /// <param name="p_sqlQuery">LDAP filter query.</param>
-        public void searchUsersByQuery(string p_sqlQuery)
+        /// <param name="p_ldapQuery">LDAP filter query.</param>
+        public void searchUsersByQuery(string p_ldapQuery)
         {
             DirectoryEntry rootDirEntry = null;
             DirectoryEntry directoryEntry = null;
@@ -258,7 +258,7 @@ namespace PrinoVex.Migration.ADReader
 
             try
             {
-                if (!string.IsNullOrEmpty(p_sqlQuery))
+                if (!string.IsNullOrEmpty(p_ldapQuery))
                 {
                     rootDirEntry = new DirectoryEntry("LDAP://rootDSE");
                     if (rootDirEntry != null && rootDirEntry.Properties["defaultNamingContext"].Value != null)
@@ -271,7 +271,7 @@ namespace PrinoVex.Migration.ADReader
                             directorySearch = new DirectorySearcher(directoryEntry);
                             if (directorySearch != null)
                             {
-                                directorySearch.Filter = p_sqlQuery;
+                                directorySearch.Filter = p_ldapQuery;
                                 searchResultCol = directorySearch.FindAll();
                                 if (searchResultCol != null && searchResultCol.Count > 0)
                                 {
