@@ -181,12 +181,11 @@ namespace ADManager
             {
                 if (SelectedUserDirEntry != null)
                 {
-                    DirectoryEntry obj = SelectedUserDirEntry;
-                    UserHTMLFormControl frm = new UserHTMLFormControl(obj);
+                    UserHTMLFormControl frm = new UserHTMLFormControl(SelectedUserDirEntry);
                     frm.Dock = DockStyle.Fill;
                     tabPage_Search.Controls.Clear();
                     tabPage_Search.Controls.Add(frm);
-                    frm.startLoad(obj);
+                    frm.startLoad(SelectedUserDirEntry);
                 }
             }
             catch (Exception ex)

@@ -425,7 +425,6 @@ namespace ADManager
         {
             string propertiesString = null;
             string strAttributeValue = null;
-            string strAttributeValueReplaced = null;
             try
             {
                 foreach (string propertyName in propertiesList)
@@ -435,8 +434,7 @@ namespace ADManager
                         strAttributeValue = m_Utility.getAttributeValue(dirEntry, propertyName);
                         if (strAttributeValue != null)
                         {
-                            strAttributeValueReplaced = strAttributeValue.Replace("\r\n", " ");
-                            propertiesString += strAttributeValueReplaced.Replace(',', '_') + ",";
+                            propertiesString += strAttributeValue.Replace("\r\n", " ").Replace(',', '_') + ",";
                         }
                         else
                         {
@@ -529,7 +527,7 @@ namespace ADManager
         {
             try
             {
-                if (e.KeyChar == (char)13)
+                if (e.KeyChar == (char)Keys.Enter)
                 {
                     startSearch();
                 }
