@@ -24,8 +24,8 @@ namespace ADManager
         {
             Splash splash = null;
 
-            IntPtr securityVal = new IntPtr(0);
-            IntPtr mutexVal = new IntPtr(0);
+            IntPtr securityVal = IntPtr.Zero;
+            IntPtr mutexVal = IntPtr.Zero;
             int m_productOption = 0;
 
             try

@@ -53,7 +53,7 @@ namespace PrinoVex.Migration.ADBrowser
                 {
                     return "Unspecified";
                 }
-                else if (propValue == 0x7fffffffffffffff)
+                else if (propValue == Int64.MaxValue)
                 {
                     return "Never";
                 }
