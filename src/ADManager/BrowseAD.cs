@@ -388,43 +388,6 @@ namespace ADManager
             return null;
         }
 
-        public TreeNode getParentNode(string DisplayName, TreeNode ParentTreeNode)
-        {
-            TreeNode fTreeNode = null;
-            TreeNode fChildTreeNode = null;
-
-            try
-            {
-                if (ParentTreeNode != null && ParentTreeNode.Nodes != null && ParentTreeNode.Nodes.Count > 0)
-                {
-                    foreach (TreeNode mTreeNode in ParentTreeNode.Nodes)
-                    {
-                        if (mTreeNode.Text.ToUpper() == DisplayName.ToUpper())
-                        {
-                            return mTreeNode;
-                        }
-                        else if (fChildTreeNode != null)
-                        {
-                            return fChildTreeNode;
-                        }
-                        else if (mTreeNode.Nodes.Count > 0)
-                        {
-                            fChildTreeNode = getParentNode(DisplayName, mTreeNode);
-                        }
-                    }
-
-                    fTreeNode = fChildTreeNode;
-                }
-            }
-
-            catch (Exception ex)
-            {
-                m_objFile.LogError(CLASS_NAME, "getParentNode", ex);
-            }
-
-            return fTreeNode;
-        }
-
         private void pnlTreeView_Paint(object sender, PaintEventArgs e)
         {
 
